@@ -1,0 +1,15 @@
+using System.Runtime.Serialization;
+
+namespace Renrivan.Licensing.SharePoint
+{
+    /// <summary>
+    /// The namespace must match the service contract, or items will not deserialize.
+    /// </summary>
+    [CollectionDataContract(Namespace = "http://schemas.vendor.example/Licensing/SharePoint/")]
+    public class PackageDataCollection : System.Collections.ObjectModel.Collection<PackageData>
+    {
+        public PackageDataCollection()
+        {
+        }
+    }
+}
