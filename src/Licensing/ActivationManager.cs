@@ -35,7 +35,7 @@ namespace Renrivan.Licensing {
 
 			var bytes = Encoding.UTF8.GetBytes(value);
 			// Throws if the loaded key has no private part.
-			var signature = _signatureProvider.SignData(bytes, typeof(SHA256));
+			var signature = _signatureProvider.SignData(bytes, typeof(SHA256Managed));
 			return new ActivationKey(signature);
 		}
 
@@ -61,7 +61,7 @@ namespace Renrivan.Licensing {
 			}
 
 			var bytes = Encoding.UTF8.GetBytes(value);
-			return _signatureProvider.VerifyData(bytes, typeof(SHA256), signature);
+			return _signatureProvider.VerifyData(bytes, typeof(SHA256Managed), signature);
 		}
 		
 		public void Dispose() {

@@ -1,7 +1,6 @@
 using System.Security.Cryptography;
 using System.ServiceModel;
 using Microsoft.SharePoint.Administration;
-using Microsoft.SharePoint.Utilities;
 
 namespace Renrivan.Licensing.SharePoint {
     /// <summary>
