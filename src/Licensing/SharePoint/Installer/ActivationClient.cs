@@ -35,10 +35,11 @@ namespace Renrivan.Licensing.SharePoint.Installer
 
         /// <summary>
         /// Declared after the properties but still initialized before any constructor runs, since
-        /// static field initializers run first.
+        /// static field initializers run first. ACTIVATION_ENDPOINT_ADDRESS and
+        /// ACTIVATION_DOWNLOAD_ADDRESS, where set, take the place of the vendor's addresses.
         /// </summary>
-        public static readonly Uri EndpointAddress = new Uri("https://licensing.vendor.example/ActivationClient.svc");
-        public static readonly Uri DownloadAddress = new Uri("https://licensing.vendor.example/Download/");
+        public static readonly Uri EndpointAddress = new Uri(Environment.GetEnvironmentVariable("ACTIVATION_ENDPOINT_ADDRESS") ?? "https://licensing.vendor.example/ActivationClient.svc");
+        public static readonly Uri DownloadAddress = new Uri(Environment.GetEnvironmentVariable("ACTIVATION_DOWNLOAD_ADDRESS") ?? "https://licensing.vendor.example/Download/");
 
         public ActivationClient()
             : base(ActivationBinding, ActivationAddress)
