@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Divelements.WizardFramework;
@@ -35,6 +36,30 @@ namespace Renrivan.Licensing.SharePoint.Tests
 				next.PerformClick();
 				Assert.True(Find<WizardPage>(form, "_licensePage").Visible);
 				Assert.False(next.Enabled);
+			}
+		}
+
+		[Fact]
+		public void ProxyPanelRoutesWebRequestsThroughTheProxyEnteredOnlyWhereOneIs()
+		{
+			IWebProxy system = WebRequest.DefaultWebProxy;
+			ProxyPanel panel = new ProxyPanel();
+			try
+			{
+				panel.ApplySettings();
+				Assert.Same(system, WebRequest.DefaultWebProxy);
+
+				Find<TextBox>(panel, "_address").Text = "proxy.test:3128";
+				Find<TextBox>(panel, "_userName").Text = "user";
+				Find<TextBox>(panel, "_password").Text = "secret";
+				panel.ApplySettings();
+				WebProxy proxy = Assert.IsType<WebProxy>(WebRequest.DefaultWebProxy);
+				Assert.Equal(new Uri("http://proxy.test:3128/"), proxy.Address);
+				Assert.Equal("secret", proxy.Credentials.GetCredential(proxy.Address, "Basic").Password);
+			}
+			finally
+			{
+				WebRequest.DefaultWebProxy = system;
 			}
 		}
 
@@ -140,7 +165,8 @@ namespace Renrivan.Licensing.SharePoint.Tests
 			while (!completed && watch.Elapsed < TimeSpan.FromSeconds(60))
 				Application.DoEvents();
 			panel.SetupCompleted -= handler;
-			return panel.SetupStatus;
+			Assert.Equal("Failed", panel.SetupStatus);
+			return Find<ListBox>(panel, "_log").Items.Cast<string>().Last();
 		}
 
 		private static string[] Check(bool canProceed)

@@ -114,21 +114,27 @@ namespace Renrivan.Licensing.SharePoint.Installer
 
 		private void Worker_ProgressChanged(Object sender, ProgressChangedEventArgs e)
 		{
-			this.SetStatus((string)e.UserState);
+			this.SetStatus((string)e.UserState, (string)e.UserState);
 		}
 
 		private void Worker_RunWorkerCompleted(Object sender, RunWorkerCompletedEventArgs e)
 		{
-			this.SetStatus(e.Error == null ? "Completed" : "Failed: " + e.Error.Message);
+			if (e.Error == null)
+				this.SetStatus("Completed", "Completed");
+			else
+				this.SetStatus("Failed", "Failed: " + e.Error.Message);
 
 			if (SetupCompleted != null)
 				SetupCompleted(this, EventArgs.Empty);
 		}
 
-		private void SetStatus(string status)
+		/// <summary>
+		/// Sets the status and lists the line that tells of it.
+		/// </summary>
+		private void SetStatus(string status, string line)
 		{
 			SetupStatus = status;
-			_log.Items.Add(status);
+			_log.Items.Add(line);
 
 			if (SetupStatusChanged != null)
 				SetupStatusChanged(this, EventArgs.Empty);
