@@ -29,6 +29,16 @@ namespace Renrivan.Licensing.SharePoint.Tests
 				Assert.Matches(@"^v\d+(\.\d+){3}$", Find<Label>(form, "_version").Text);
 
 				next.PerformClick();
+				// A mistyped proxy address is shown and keeps the wizard on the proxy page.
+				Find<TextBox>(form, "_address").Text = "my proxy";
+				using (Timer dismiss = new Timer { Interval = 200 })
+				{
+					dismiss.Tick += (sender, e) => { foreach (Form open in Application.OpenForms.Cast<Form>().Where(open => open != form).ToList()) open.Close(); };
+					dismiss.Start();
+					next.PerformClick();
+				}
+				Assert.True(Find<WizardPage>(form, "_proxyPage").Visible);
+				Find<TextBox>(form, "_address").Text = "";
 				next.PerformClick();
 				Assert.True(Find<WizardPage>(form, "_requirementsPage").Visible);
 				Assert.True(next.Enabled);
@@ -132,12 +142,19 @@ namespace Renrivan.Licensing.SharePoint.Tests
 			licence.Files.Add(new FileData { Name = "renrivan.wsp" });
 			licence.Packages.Add(new PackageData { Identifier = "Renrivan.Product", Name = "Product", Platform = PackagePlatform.SharePoint2007 });
 
-			using (Form form = Show(new DeploymentPanel { LicenseData = licence }))
+			using (MainForm form = new MainForm())
 			{
-				DeploymentPanel panel = (DeploymentPanel)form.Controls[0];
+				form.Show();
+				DeploymentPanel panel = Find<DeploymentPanel>(form, "_deploymentPanel");
+				panel.LicenseData = licence;
 				panel.TargetIds.Add(SPFarm.Local.Servers.First().Id);
 
 				Assert.StartsWith("Failed: CreateActivationKey refused", Deploy(panel));
+				// A failed deployment leads on to no finish page that tells of success; Cancel closes.
+				WizardPage page = Find<WizardPage>(form, "_deploymentPage");
+				Assert.Equal("Package deployment (Failed)", page.Text);
+				Assert.False(page.AllowMoveNext);
+				Assert.True(page.AllowCancel);
 				Assert.True(SPFarm.Local.Solutions["renrivan.wsp"].Deployed);
 				Assert.Equal(new[] { "Downloading renrivan.wsp", "Deploying renrivan.wsp", "Activating Product for SPWFE01" }, Find<ListBox>(panel, "_log").Items.Cast<string>().Take(3));
 

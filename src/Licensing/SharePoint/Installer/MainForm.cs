@@ -22,7 +22,16 @@ namespace Renrivan.Licensing.SharePoint.Installer
 
 		private void ProxyPage_BeforeMoveNext(Object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			_proxyPanel.ApplySettings();
+			try
+			{
+				_proxyPanel.ApplySettings();
+			}
+			catch (UriFormatException ex)
+			{
+				// A mistyped proxy address is shown and keeps the wizard on this page.
+				Program.DisplayError(ex);
+				e.Cancel = true;
+			}
 		}
 
 		private void RequirementsPage_BeforeDisplay(Object sender, EventArgs e)
@@ -136,8 +145,9 @@ namespace Renrivan.Licensing.SharePoint.Installer
 
 		private void DeploymentPanel_SetupCompleted(Object sender, EventArgs e)
 		{
-			// Cancel was disabled in the designer for the whole deployment.
-			_deploymentPage.AllowMoveNext = true;
+			// Cancel was disabled in the designer for the whole deployment. The finish page tells of
+			// success, so only a completed deployment leads on to it.
+			_deploymentPage.AllowMoveNext = _deploymentPanel.SetupStatus == "Completed";
 			_deploymentPage.AllowCancel = true;
 		}
 
