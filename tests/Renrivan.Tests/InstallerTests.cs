@@ -66,6 +66,11 @@ namespace Renrivan.Licensing.SharePoint.Tests
 				WebProxy proxy = Assert.IsType<WebProxy>(WebRequest.DefaultWebProxy);
 				Assert.Equal(new Uri("http://proxy.test:3128/"), proxy.Address);
 				Assert.Equal("secret", proxy.Credentials.GetCredential(proxy.Address, "Basic").Password);
+
+				// Cleared again, as on the way back to this page, the system's proxy is used once more.
+				Find<TextBox>(panel, "_address").Text = "";
+				panel.ApplySettings();
+				Assert.Same(system, WebRequest.DefaultWebProxy);
 			}
 			finally
 			{

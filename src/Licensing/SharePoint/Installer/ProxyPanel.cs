@@ -9,6 +9,8 @@ namespace Renrivan.Licensing.SharePoint.Installer
 	/// </summary>
 	public partial class ProxyPanel : UserControl
 	{
+		private readonly IWebProxy _systemProxy = WebRequest.DefaultWebProxy;
+
 		public ProxyPanel()
 		{
 			this.InitializeComponent();
@@ -20,7 +22,10 @@ namespace Renrivan.Licensing.SharePoint.Installer
 		public void ApplySettings()
 		{
 			if (String.IsNullOrEmpty(_address.Text.Trim()))
+			{
+				WebRequest.DefaultWebProxy = _systemProxy;
 				return;
+			}
 
 			WebProxy proxy = new WebProxy(_address.Text.Trim());
 
