@@ -95,8 +95,8 @@ namespace Renrivan.Licensing {
 		}
 
 		/// <summary>
-		/// Shifts past 31 bits wrap, so only the first four bytes spread across the hash; equal
-		/// keys still hash equally.
+		/// Shift counts wrap at 32, so byte i lands on the same bits as byte i - 4; equal keys still
+		/// hash equally.
 		/// </summary>
 		public override int GetHashCode() {
 			int result = 0;

@@ -14,9 +14,8 @@ namespace Renrivan.Licensing.SharePoint
 		[EnumMember]
 		EntireFarm,
 		/// <summary>
-		/// WebApplication has no doc comment and no provider here that sets it; the providers only
-		/// set SiteCollection and SingleServer. Members carry no explicit values, so inserting one
-		/// shifts the numbers of those after it.
+		/// The activation applies to a single web application. Members carry no explicit values,
+		/// so inserting one shifts the numbers of those after it.
 		/// </summary>
 		[EnumMember]
 		WebApplication,
