@@ -42,7 +42,7 @@ namespace Renrivan.Licensing.SharePoint
 		/// Loads all packages.
 		/// </summary>
 		[OperationContract]
-		Renrivan.Licensing.SharePoint.PackageDataCollection LoadPackages();
+		PackageDataCollection LoadPackages();
 		/// <summary>
 		/// Loads licenses.
 		/// </summary>

@@ -1,3 +1,4 @@
+using System.Runtime.Serialization;
 using System.Security.Cryptography;
 using System.ServiceModel;
 using Microsoft.SharePoint.Administration;
@@ -7,13 +8,13 @@ namespace Renrivan.Licensing.SharePoint {
     /// The contract namespace and member names form the wire format for the licensing service, so
     /// renaming them breaks existing clients.
     /// </summary>
-    [System.Runtime.Serialization.DataContract(Namespace = "http://schemas.renrivan.example/Licensing/SharePoint/")]
+    [DataContract(Namespace = "http://schemas.renrivan.example/Licensing/SharePoint/")]
     public class PackageData {
-        [System.Runtime.Serialization.DataMember]
+        [DataMember]
         public string Identifier { get; set; }
-        [System.Runtime.Serialization.DataMember]
+        [DataMember]
         public PackagePlatform Platform { get; set; }
-        [System.Runtime.Serialization.DataMember]
+        [DataMember]
         public string Name { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.ObjectModel;
 using System.Runtime.Serialization;
 
 namespace Renrivan.Licensing.SharePoint
@@ -6,7 +7,7 @@ namespace Renrivan.Licensing.SharePoint
     /// The namespace must match the service contract, or items will not deserialize.
     /// </summary>
     [CollectionDataContract(Namespace = "http://schemas.vendor.example/Licensing/SharePoint/")]
-    public class PackageDataCollection : System.Collections.ObjectModel.Collection<PackageData>
+    public class PackageDataCollection : Collection<PackageData>
     {
         public PackageDataCollection()
         {

@@ -7,8 +7,6 @@ using Microsoft.SharePoint.Administration;
 using Microsoft.SharePoint.Security;
 
 namespace Renrivan.SharePoint.Licensing {
-    #region
-
     [SharePointPermission(SecurityAction.LinkDemand, ObjectModel = true)]
     [SharePointPermission(SecurityAction.InheritanceDemand, ObjectModel = true)]
     public abstract class ActivationProviderBase {
@@ -88,8 +86,6 @@ namespace Renrivan.SharePoint.Licensing {
             return string.Format(CultureInfo.InvariantCulture, "hps_lic_{0}", identifier);
         }
     }
-
-	#endregion
 
     /// <summary>
     /// Stores activation data in the web application's property bag.
